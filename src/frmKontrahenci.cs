@@ -588,6 +588,7 @@ private System.Windows.Forms.ToolStripButton tbtnOK;
             this.tbtnCancel.Name = "tbtnCancel";
             this.tbtnCancel.Size = new System.Drawing.Size(23, 22);
             this.tbtnCancel.Text = "toolStripButton1";
+            this.tbtnCancel.Click += new System.EventHandler(this.MnZamknijClick);
             // 
             // lWait
             // 

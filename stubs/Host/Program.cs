@@ -19,6 +19,18 @@ namespace Host
     {
         private const int Subiekt = 1;
 
+        //Baza zastępcza ze skryptu Subiekt.sql
+        public static void UtworzBaze(string strBaza)
+        {
+            using (SqliteConnection cn = new SqliteConnection("Data Source=" + strBaza))
+            {
+                cn.Open();
+                SqliteCommand cmd = cn.CreateCommand();
+                cmd.CommandText = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Subiekt.sql"));
+                cmd.ExecuteNonQuery();
+            }
+        }
+
         [STAThread]
         public static void Main(string[] args)
         {
@@ -26,13 +38,7 @@ namespace Host
             string strBaza = Path.GetFullPath(args.Length > 1 ? args[1] : "Subiekt.sqlite");
             if (!File.Exists(strBaza))
             {
-                using (SqliteConnection cn = new SqliteConnection("Data Source=" + strBaza))
-                {
-                    cn.Open();
-                    SqliteCommand cmd = cn.CreateCommand();
-                    cmd.CommandText = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "Subiekt.sql"));
-                    cmd.ExecuteNonQuery();
-                }
+                UtworzBaze(strBaza);
             }
 
             ADODB.Connection connection = new ADODB.Connection();

@@ -82,6 +82,16 @@ namespace Sirius
             base.OnMouseDown(e);
         }
 
+        //Lista tylko do odczytu, bez wiersza nowego rekordu (Mono chce go edytować, gdy lista jest pusta)
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            if (dataView != null)
+            {
+                dataView.AllowNew = false;
+            }
+            base.OnDataSourceChanged(e);
+        }
+
         //Enter trafia do zdarzenia KeyDown, a nie do przejścia do następnego wiersza
         protected override bool IsInputKey(Keys keyData)
         {

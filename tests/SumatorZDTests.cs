@@ -81,8 +81,14 @@ namespace SumatorZDTests
                 }
             };
             nowyZegar();
-            start();
-            timer.Dispose();
+            try
+            {
+                start();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
             if (blad != null)
             {
                 ExceptionDispatchInfo.Capture(blad).Throw();

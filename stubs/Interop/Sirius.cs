@@ -17,6 +17,17 @@ namespace Sirius
 
         public event EventHandler SortChanged;
 
+        //Lista tylko do odczytu, bez wiersza nowego rekordu (Mono chce go edytować, gdy lista jest pusta)
+        public new object DataSource
+        {
+            get { return base.DataSource; }
+            set
+            {
+                ((DataView)value).AllowNew = false;
+                base.DataSource = value;
+            }
+        }
+
         public DataView dataView
         {
             get { return DataSource as DataView; }
@@ -80,16 +91,6 @@ namespace Sirius
                 MakeSort();
             }
             base.OnMouseDown(e);
-        }
-
-        //Lista tylko do odczytu, bez wiersza nowego rekordu (Mono chce go edytować, gdy lista jest pusta)
-        protected override void OnDataSourceChanged(EventArgs e)
-        {
-            if (dataView != null)
-            {
-                dataView.AllowNew = false;
-            }
-            base.OnDataSourceChanged(e);
         }
 
         //Enter trafia do zdarzenia KeyDown, a nie do przejścia do następnego wiersza

@@ -82,7 +82,7 @@ namespace SumatorZD
         }
 
         /// <summary>
-        ///     Nowe ZD przez SFERĘ z zsumowanymi pozycjami; zwraca jego numer
+        ///     Nowe ZD przez SFERĘ z zsumowanymi pozycjami; zwraca jego numer i kończy uruchomionego Subiekta
         /// </summary>
         private string UtworzZD(int idKontrahenta, DataView dvPozycje)
         {
@@ -94,17 +94,24 @@ namespace SumatorZD
             gt.Baza = csb["Initial Catalog"].ToString();
             InsERT.Subiekt sgt = (InsERT.Subiekt)gt.Uruchom(0, 0);
 
-            InsERT.SuDokument zd = sgt.SuDokumentyManager.DodajZD();
-            zd.KontrahentId = idKontrahenta;
-            zd.Wystawil = m_IdPersonel;
-            for (int i = 0; i < dvPozycje.Count; i++)
+            try
             {
-                zd.Pozycje.Dodaj(dvPozycje[i]["ob_TowId"]).IloscJm = Convert.ToDecimal(dvPozycje[i]["ob_Ilosc"]);
+                InsERT.SuDokument zd = sgt.SuDokumentyManager.DodajZD();
+                zd.KontrahentId = idKontrahenta;
+                zd.Wystawil = m_IdPersonel;
+                for (int i = 0; i < dvPozycje.Count; i++)
+                {
+                    zd.Pozycje.Dodaj(dvPozycje[i]["ob_TowId"]).IloscJm = Convert.ToDecimal(dvPozycje[i]["ob_Ilosc"]);
+                }
+                zd.Zapisz();
+                string strNumer = zd.NumerPelny;
+                zd.Zamknij();
+                return strNumer;
             }
-            zd.Zapisz();
-            string strNumer = zd.NumerPelny;
-            zd.Zamknij();
-            return strNumer;
+            finally
+            {
+                sgt.Zakoncz();
+            }
         }
         #endregion
 

@@ -228,6 +228,7 @@ namespace SumatorZDTests
             });
             Assert.Equal("15 1 7", Sql("SELECT dok_Typ || ' ' || dok_OdbiorcaId || ' ' || dok_PersonelId FROM dok__Dokument WHERE dok_Id = 5"));
             Assert.Equal("10:8 11:2 12:4", Sql("SELECT group_concat(ob_TowId || ':' || ob_Ilosc, ' ') FROM (SELECT * FROM dok_Pozycja WHERE ob_DokHanId = 5 ORDER BY ob_TowId)"));
+            Assert.Equal(0, InsERT.Subiekt.Uruchomione);
         }
 
         [Fact]

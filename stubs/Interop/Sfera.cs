@@ -1,6 +1,7 @@
 // Stand-in for SFERA, InsERT's automation API of Subiekt GT: only what frmMain calls to add an order to a
 // supplier (ZD). Zapisz writes the document and its positions into the stand-in database (SQLite), whose
-// file is the Baza; the server is not used.
+// file is the Baza; the server is not used. Uruchom starts an instance of Subiekt GT and Zakoncz ends it;
+// Subiekt.Uruchomione counts the instances that are still running.
 using System;
 using System.Collections.Generic;
 using Mono.Data.Sqlite;
@@ -14,6 +15,7 @@ namespace InsERT
 
         public object Uruchom(int Dopasuj, int Tryb)
         {
+            Subiekt.Uruchomione++;
             return new Subiekt(this);
         }
     }
@@ -25,7 +27,14 @@ namespace InsERT
             SuDokumentyManager = new SuDokumentyManager(gt);
         }
 
+        public static int Uruchomione { get; internal set; }
+
         public SuDokumentyManager SuDokumentyManager { get; private set; }
+
+        public void Zakoncz()
+        {
+            Uruchomione--;
+        }
     }
 
     public class SuDokumentyManager

@@ -15,7 +15,6 @@ namespace InsERT
 
         public object Uruchom(int Dopasuj, int Tryb)
         {
-            Subiekt.Uruchomione++;
             return new Subiekt(this);
         }
     }
@@ -25,9 +24,10 @@ namespace InsERT
         internal Subiekt(GT gt)
         {
             SuDokumentyManager = new SuDokumentyManager(gt);
+            Uruchomione++;
         }
 
-        public static int Uruchomione { get; internal set; }
+        public static int Uruchomione { get; private set; }
 
         public SuDokumentyManager SuDokumentyManager { get; private set; }
 

@@ -15,7 +15,7 @@ namespace SumatorZD
         private const int mikroGratyfikant = 8;
         #endregion
 
-        #region ZestAWienie
+        #region Zestawienie
         public string Nazwa
         {
             get
@@ -43,7 +43,7 @@ namespace SumatorZD
         public void Wykonaj(ZestManLib.IZestawienieComDane pZestawienieComDane)
         {
 
-                frmMain fmRaport = new frmMain((ADODB.Connection)(object)pZestawienieComDane.Connection, pZestawienieComDane.PersonelIdentyfikator);
+                frmMain fmRaport = new frmMain((ADODB.Connection)pZestawienieComDane.Connection, pZestawienieComDane.PersonelIdentyfikator);
                 fmRaport.ShowDialog();
 
         }

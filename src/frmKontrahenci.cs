@@ -38,13 +38,13 @@ namespace SumatorZD
         /// <param name="arg"></param>
         private void SortList(object sender, EventArgs arg)
         {
-            if (sender.Equals((object)mnRosnaco))
+            if (sender.Equals(mnRosnaco))
             {
                 mnRosnaco.Checked = true;
                 mnMalejaco.Checked = false;
                 myResultGrid.SortAscent = true;
             }
-            else if (sender.Equals((object)mnMalejaco))
+            else if (sender.Equals(mnMalejaco))
             {
                 mnRosnaco.Checked = false;
                 mnMalejaco.Checked = true;
@@ -198,35 +198,35 @@ namespace SumatorZD
 
             colstyle = new Sirius.ArrowColumn(gv);
             colstyle.Width = 20;
-            ((Sirius.ArrowColumn)colstyle).ListNumber = (gv.dataView.Table.Columns.IndexOf("kh_Id"));
+            ((Sirius.ArrowColumn)colstyle).ListNumber = gv.dataView.Table.Columns.IndexOf("kh_Id");
             colstyle.MappingName = "kh_Id";
             colstyle.HeaderText = "";
             datagridtablestyle.GridColumnStyles.Add(colstyle);
 
             colstyle = new Sirius.TextColumn(gv, gv.Font);
             colstyle.Width = 150;
-            ((Sirius.TextColumn)colstyle).ListNumber = (gv.dataView.Table.Columns.IndexOf("kh_Symbol"));
+            ((Sirius.TextColumn)colstyle).ListNumber = gv.dataView.Table.Columns.IndexOf("kh_Symbol");
             colstyle.MappingName = "kh_Symbol";
             colstyle.HeaderText = "Symbol";
             datagridtablestyle.GridColumnStyles.Add(colstyle);
 
             colstyle = new Sirius.TextColumn(gv, gv.Font);
             colstyle.Width = 250;
-            ((Sirius.TextColumn)colstyle).ListNumber = (gv.dataView.Table.Columns.IndexOf("adr_Nazwa"));
+            ((Sirius.TextColumn)colstyle).ListNumber = gv.dataView.Table.Columns.IndexOf("adr_Nazwa");
             colstyle.MappingName = "adr_Nazwa";
             colstyle.HeaderText = "Nazwa";
             datagridtablestyle.GridColumnStyles.Add(colstyle);
 
             colstyle = new Sirius.TextColumn(gv, gv.Font);
             colstyle.Width = 140;
-            ((Sirius.TextColumn)colstyle).ListNumber = (gv.dataView.Table.Columns.IndexOf("adr_Adres"));
+            ((Sirius.TextColumn)colstyle).ListNumber = gv.dataView.Table.Columns.IndexOf("adr_Adres");
             colstyle.MappingName = "adr_Adres";
             colstyle.HeaderText = "Adres";
             datagridtablestyle.GridColumnStyles.Add(colstyle);
 
             colstyle = new Sirius.TextColumn(gv, gv.Font);
             colstyle.Width = 130;
-            ((Sirius.TextColumn)colstyle).ListNumber = (gv.dataView.Table.Columns.IndexOf("adr_Miejscowosc"));
+            ((Sirius.TextColumn)colstyle).ListNumber = gv.dataView.Table.Columns.IndexOf("adr_Miejscowosc");
             colstyle.MappingName = "adr_Miejscowosc";
             colstyle.HeaderText = "Miejscowość";
             datagridtablestyle.GridColumnStyles.Add(colstyle);
@@ -360,8 +360,8 @@ private System.Windows.Forms.ToolStripButton tbtnOK;
         //Zmiana położenia komunikatu "proszę czekać" w momencie zmiany wielkości okna
         private void FrmMainResizeEnd(object sender, EventArgs e)
         {
-            lWait.Top = myResultGrid.Top + (int)((myResultGrid.Height - lWait.Height) / 2);
-            lWait.Left = myResultGrid.Left + (int)((myResultGrid.Width - lWait.Width) / 2);
+            lWait.Top = myResultGrid.Top + (myResultGrid.Height - lWait.Height) / 2;
+            lWait.Left = myResultGrid.Left + (myResultGrid.Width - lWait.Width) / 2;
         }
 
         private void MyResultGridKeyDown(object sender, KeyEventArgs e)

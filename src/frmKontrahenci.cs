@@ -310,7 +310,7 @@ private System.Windows.Forms.ToolStripButton tbtnOK;
         #region [ --== Zdarzenia ==-- ]
 
         //Przy załadowaniu dokonuje inicjalizacji tabeli
-        private void FrmMainLoad(object sender, EventArgs e)
+        private void FrmKontrahenciLoad(object sender, EventArgs e)
         {
 
             if (m_Connection == null)
@@ -349,7 +349,7 @@ private System.Windows.Forms.ToolStripButton tbtnOK;
         }
 
         //Zamknięcie połączenia z bazą danych SQL
-        private void FrmMainFormClosed(object sender, FormClosedEventArgs e)
+        private void FrmKontrahenciFormClosed(object sender, FormClosedEventArgs e)
         {
             if (m_Connection.State == ConnectionState.Open)
             {
@@ -358,7 +358,7 @@ private System.Windows.Forms.ToolStripButton tbtnOK;
         }
 
         //Zmiana położenia komunikatu "proszę czekać" w momencie zmiany wielkości okna
-        private void FrmMainResizeEnd(object sender, EventArgs e)
+        private void FrmKontrahenciResizeEnd(object sender, EventArgs e)
         {
             lWait.Top = myResultGrid.Top + (myResultGrid.Height - lWait.Height) / 2;
             lWait.Left = myResultGrid.Left + (myResultGrid.Width - lWait.Width) / 2;
@@ -682,9 +682,9 @@ private System.Windows.Forms.ToolStripButton tbtnOK;
             this.Name = "frmKontrahenci";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Wybierz kontrahenta";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmMainFormClosed);
-            this.ResizeEnd += new System.EventHandler(this.FrmMainResizeEnd);
-            this.Load += new System.EventHandler(this.FrmMainLoad);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmKontrahenciFormClosed);
+            this.ResizeEnd += new System.EventHandler(this.FrmKontrahenciResizeEnd);
+            this.Load += new System.EventHandler(this.FrmKontrahenciLoad);
             this.myMainMenu.ResumeLayout(false);
             this.myMainMenu.PerformLayout();
             this.myToolStrip.ResumeLayout(false);

@@ -13,7 +13,7 @@ namespace SumatorZD
     {
 #region [ --== Metody ==-- ]
 
-        //Funkcja zwraca Rectangle zawierający wspólrzędne i szerokość danej kolumny Datasetu kolumny Dataset'u
+        //Funkcja zwraca Rectangle zawierający współrzędne i szerokość danej kolumny Dataset'u
         private Rectangle GetColumnBounds(string name)
         {
             int w, cumulWidth;
